@@ -75,10 +75,10 @@ public static class Program
         ["records"] = _ => Find<MenuController>().Records(),
         ["exit"] = _ => Find<UImanager>().Exit(),
         ["kit"] = id => Find<VocalSelectMenu>().SelectVocals(int.Parse(id)),
-        ["back"] = _ => { if (Find<FileBrowser>() != null) Find<FileBrowser>().Back(); else Find<VocalSelectMenu>().Back(); },
+        ["back"] = _ => { Find<VocalSelectMenu>()?.Back(); Find<FileBrowser>()?.Back(); },
         ["play"] = name => Row(name).Play(),
         ["delete"] = name => Row(name).Delete(),
         ["share"] = name => Row(name).Share(),
-        ["wait"] = seconds => { for (int i = 1; i < (int)(float.Parse(seconds) / Engine.deltaTime + 0.5f); i++) Engine.Frame(); },
+        ["wait"] = seconds => { for (int i = 1; i < float.Parse(seconds) / Engine.deltaTime - 0.5f; i++) Engine.Frame(); },
     };
 }
