@@ -30,7 +30,7 @@ public class RecInfo : MonoBehaviour
     {
         // Playback progress from 0 to 1. The icon goes back to the play sprite only when time
         // reaches the clip length exactly, e.g. 3.0 of 3.0 seconds.
-        float t = Mathf.Clamp01(audioS.time / audioS.clip.length);
+        float t = audioS.clip == null ? 0 : Mathf.Clamp01(audioS.time / audioS.clip.length);
         if(t==1)
         {
             playBtn.sprite = btnSprite[0];
@@ -81,7 +81,7 @@ public class RecInfo : MonoBehaviour
         AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
         AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
         intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
-        intentObject.Call<AndroidJavaObject>("setType", "image/*");
+        intentObject.Call<AndroidJavaObject>("setType", "audio/*");
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subject);
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TITLE"), title);
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message);

@@ -26,10 +26,10 @@ public class SavePanel : MonoBehaviour
 
             newPath = path + name.text + last;
 
-            // A taken name gets one underscore before the extension, so "beat.wav" becomes
-            // "beat_.wav".
-            if (System.IO.File.Exists(newPath))
-                newPath = path + name.text + "_" + last;
+            // A taken name gets underscores before the extension until it is free, so "beat.wav"
+            // becomes "beat_.wav", then "beat__.wav".
+            while (System.IO.File.Exists(newPath))
+                newPath = newPath.Insert(newPath.Length - last.Length, "_");
 
             audioRender.SaveFile(newPath);
             Close();

@@ -14,7 +14,6 @@ public static class Engine
     public const BindingFlags members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     public static List<GameObject> scene = new List<GameObject>();
     public static Action<int> build;
-    static string lastError;
 
     public static void Run(Action action)
     {
@@ -24,9 +23,7 @@ public static class Engine
         }
         catch (Exception e)
         {
-            string line = e.GetBaseException().GetType().Name + ": " + e.GetBaseException().Message;
-            if (line != lastError)
-                Console.WriteLine(lastError = line);
+            Console.WriteLine(e.GetBaseException().GetType().Name + ": " + e.GetBaseException().Message);
         }
     }
 

@@ -53,9 +53,9 @@ public class JobTests : IDisposable
     [Fact]
     public void RecordingIsSavedWithTheChosenBits()
     {
-        Run("rec;pad 1;wait 1;done;save xtest;done;save xtest;bits 8;done;save xtest8");
+        Run("rec;pad 1;wait 1;done;save xtest;done;save xtest;done;save xtest;bits 8;done;save xtest8");
         Assert.True(Wave("xtest").Length > 4 * 44100);
-        Assert.NotEmpty(Wave("xtest_"));
+        Assert.NotEmpty(Wave("xtest__"));
         Assert.Equal(8, Wave("xtest8")[34]);
     }
 
@@ -71,7 +71,7 @@ public class JobTests : IDisposable
     [Fact]
     public void RecordsListWavesOrReportMissingFolder()
     {
-        Run("done;save xtest;records");
+        Assert.DoesNotContain("Exception", Run("done;save xtest;records;wait 0"));
         Assert.NotNull(Row("xtest"));
         Directory.Move(Folder, "/sdcard/xtest");
         Assert.Contains("Dosya yok!", Run("records;back;done;save xtest"));
@@ -92,6 +92,7 @@ public class JobTests : IDisposable
     public void DeleteAndShareActOnlyOnExistingFiles()
     {
         Run("done;save xtest;done;save xtest;records;share xtest;delete xtest");
+        Assert.Contains("setType(audio/*)", output.ToString());
         Assert.Contains("EXTRA_STREAM, android.net.Uri", output.ToString());
         Assert.Null(Row("xtest"));
         File.Delete(Folder + "xtest_.wav");
