@@ -76,7 +76,7 @@ public class RecInfo : MonoBehaviour
         ShareFile(newPath, "drum pad platinium", "File sahring", "This is my awesome record");
     }
 
-    public static void ShareFile(string imageFileName, string subject, string title, string message)
+    public static void ShareFile(string fileName, string subject, string title, string message)
     {
         AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
         AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
@@ -87,7 +87,7 @@ public class RecInfo : MonoBehaviour
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message);
 
         AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-        AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", imageFileName);
+        AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", fileName);
         AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("fromFile", fileObject);
         bool fileExist = fileObject.Call<bool>("exists");
         Debug.Log("File exist : " + fileExist);
