@@ -18,13 +18,11 @@ public class SavePanel : MonoBehaviour
     {
         try
         {
-            string newPath = path;
-
             // An empty name returns without saving or closing, so the panel stays open.
-            if (name.text == string.Empty || name.text==string.Empty)
+            if (name.text == string.Empty)
                 return;
 
-            newPath = path + name.text + last;
+            string newPath = path + name.text + last;
 
             // A taken name gets underscores before the extension until it is free, so "beat.wav"
             // becomes "beat_.wav", then "beat__.wav".
